@@ -238,7 +238,9 @@ public sealed class Vendor : PersistableEntity
             ["LegalName"] = LegalName!,
             ["PaymentTerms"] = PaymentTerms!,
             ["TaxID"] = TaxID!,
+            ["DateCreated"] = DateCreated,
             ["CreatedBy"] = CreatedBy,
+            ["DateUpdated"] = DateUpdated,
             ["UpdatedBy"] = UpdatedBy!,
             ["IsArchived"] = IsArchived
         };

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+using LANBEREX.VendorContext.Core.Exceptions;
 using LANBEREX.VendorContext.Core.Model;
 
 namespace LANBEREX.VendorContext.Core.Tests;
@@ -27,5 +29,59 @@ public class VendorTests
         Assert.True(back.IsArchived);
         Assert.Equal(vendor.DateCreated, back.DateCreated);
         Assert.Equal(vendor.DateUpdated, back.DateUpdated);
+    }
+
+    [Fact]
+    public void SparseDictionaryGivesDefaults()
+    {
+        var vendor = Vendor.FromDictionary(new Dictionary<string, object> { ["Company"] = "Acme" });
+
+        Assert.Equal(Guid.Empty, vendor._id);
+        Assert.Equal("Print", vendor.SendType);
+        Assert.Equal(VendorType.Inventory, vendor.VendorType);
+    }
+
+    [Fact]
+    public void ValidateNamesEachFailingProperty()
+    {
+        var results = new Vendor { Company = "", State = "ILL", Zip = "12345-67890" }.Validate();
+
+        Assert.Equal(["Company", "State", "Zip"], results.SelectMany(result => result.MemberNames).Order());
+        Assert.Empty(new Vendor { Company = "Acme", State = "IL", Zip = "12345-6789" }.Validate());
+    }
+
+    [Fact]
+    public void ValidationExceptionJoinsTheMessages()
+    {
+        var exception = new VendorValidationException([new ValidationResult("A"), new ValidationResult("B")]);
+
+        Assert.Equal("Vendor validation failed: A; B", exception.Message);
+    }
+
+    [Fact]
+    public void FriendlyIDIsComputedUntilPinnedOrStored()
+    {
+        var vendor = new Vendor { Company = "Acme" };
+        Assert.Equal("Acme-", vendor.FriendlyID);
+
+        vendor.LegacyVendorID = 42;
+        vendor.AssignFriendlyID();
+        vendor.Company = "Acme Renamed";
+        Assert.Equal("Acme-42", vendor.FriendlyID);
+
+        var dictionary = new Vendor { Company = "Other", LegacyVendorID = 7 }.ToDictionary();
+        dictionary["FriendlyID"] = "V-100";
+        Assert.Equal("V-100", Vendor.FromDictionary(dictionary).FriendlyID);
+    }
+
+    [Fact]
+    public void ArchiveAndUnarchiveSetIsArchived()
+    {
+        var vendor = new Vendor();
+
+        vendor.Archive();
+        Assert.True(vendor.IsArchived);
+        vendor.Unarchive();
+        Assert.False(vendor.IsArchived);
     }
 }

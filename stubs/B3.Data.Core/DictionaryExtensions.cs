@@ -44,7 +44,7 @@ namespace B3.Data.Core.Dictionaries
             => dict.TryGetValue(key, out var value) ? value as string : null;
 
         public static Guid? GetSafeGuidValue(this IDictionary<string, object> dict, string key, bool throwOnError = false)
-            => Read(dict, key, throwOnError, value => Guid.Parse(Convert.ToString(value, Invariant)));
+            => Read(dict, key, throwOnError, value => Guid.Parse((string)value));
 
         public static DateTime? GetSafeDateTimeValue(this IDictionary<string, object> dict, string key, bool throwOnError = false)
             => Read(dict, key, throwOnError, value => DateTime.Parse((string)value, Invariant, DateTimeStyles.RoundtripKind));
@@ -52,11 +52,11 @@ namespace B3.Data.Core.Dictionaries
         public static int? GetSafeIntValueNullable(this IDictionary<string, object> dict, string key, bool throwOnError = false)
             => Read(dict, key, throwOnError, value => Convert.ToInt32(value, Invariant));
 
-        public static int GetSafeIntValue(this IDictionary<string, object> dict, string key, bool throwOnError = false)
-            => dict.GetSafeIntValueNullable(key, throwOnError) ?? 0;
+        public static int GetSafeIntValue(this IDictionary<string, object> dict, string key)
+            => dict.GetSafeIntValueNullable(key) ?? 0;
 
-        public static decimal? GetSafeDecimalValueNullable(this IDictionary<string, object> dict, string key, bool throwOnError = false)
-            => Read(dict, key, throwOnError, value => Convert.ToDecimal(value, Invariant));
+        public static decimal? GetSafeDecimalValueNullable(this IDictionary<string, object> dict, string key)
+            => Read(dict, key, false, value => Convert.ToDecimal(value, Invariant));
 
         /// <summary>
         /// Rounds to <paramref name="decimals"/> places when given; a missing value gives 0.

@@ -35,7 +35,7 @@ public class ProcurementRequestForQuoteTests
 
         var back = ProcurementRequestForQuote.FromDictionary(request.ToDictionary());
 
-        Assert.Equal(request.ToDictionary(), back.ToDictionary());
+        Assert.Equivalent(request, back, strict: true);
         Assert.Equal(price, back.TargetUnitPrice);
         Assert.Equal(price, back.FinalUnitPrice);
     }
@@ -61,6 +61,6 @@ public class ProcurementRequestForQuoteTests
         var back = ProcurementRequestForQuoteReceipt.FromDictionary(receipt.ToDictionary());
 
         Assert.Equal(receipt.ProcurementRequestForQuoteID, back.ProcurementRequestForQuoteID);
-        Assert.Equal(receipt.ToDictionary(), back.ToDictionary());
+        Assert.Equivalent(receipt, back, strict: true);
     }
 }

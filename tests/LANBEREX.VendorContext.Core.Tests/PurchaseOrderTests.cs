@@ -34,7 +34,7 @@ public class PurchaseOrderTests
 
         var back = PurchaseOrder.FromDictionary(order.ToDictionary());
 
-        Assert.Equal(order.ToDictionary(), back.ToDictionary());
+        Assert.Equivalent(order, back, strict: true);
     }
 
     [Theory]
@@ -62,7 +62,7 @@ public class PurchaseOrderTests
         var back = PurchaseOrderLine.FromDictionary(line.ToDictionary());
 
         Assert.Equal("PO-7-003", line.FriendlyID);
-        Assert.Equal(line.ToDictionary(), back.ToDictionary());
+        Assert.Equivalent(line, back, strict: true);
         Assert.True(back.IsArchived);
     }
 
@@ -79,7 +79,7 @@ public class PurchaseOrderTests
         var back = PurchaseOrderReceipt.FromDictionary(receipt.ToDictionary());
 
         Assert.Equal("1a2b3c4d5e6f4a0b8c9d0e1f2a3b4c5d", receipt.FriendlyID);
-        Assert.Equal(receipt.ToDictionary(), back.ToDictionary());
+        Assert.Equivalent(receipt, back, strict: true);
         Assert.Equal(Guid.Empty, back.PurchaseOrderID);
     }
 }

@@ -47,7 +47,9 @@ public class VendorNotificationTests
         var notification = FromVendor();
         var back = VendorNotification.FromDictionary<VendorUpdatedNotification>(notification.ToDictionary());
 
-        Assert.Equal(notification.ToDictionary(), back.ToDictionary());
+        // The wire format does not carry OccurredUtc, so it reads back as default; every other field travels.
+        back.OccurredUtc = notification.OccurredUtc;
+        Assert.Equivalent(notification, back, strict: true);
     }
 
     [Fact]

@@ -23,12 +23,10 @@ public class VendorTests
         var back = Vendor.FromDictionary(dictionary);
 
         Assert.Equal("Production", dictionary["VendorType"]);
-        Assert.Equal(dictionary, back.ToDictionary());
+        // The FriendlyID that was written comes back stored; pinning the original's makes the two alike.
+        vendor.AssignFriendlyID();
         Assert.Equal("Acme-42", back.StoredFriendlyID);
-        Assert.True(back.IsInternal);
-        Assert.True(back.IsArchived);
-        Assert.Equal(vendor.DateCreated, back.DateCreated);
-        Assert.Equal(vendor.DateUpdated, back.DateUpdated);
+        Assert.Equivalent(vendor, back, strict: true);
     }
 
     [Fact]

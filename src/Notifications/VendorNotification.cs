@@ -164,7 +164,9 @@ public abstract class VendorNotification
         ["IsArchived"] = IsArchived,
         ["LegalName"] = LegalName!,
         ["PaymentTerms"] = PaymentTerms!,
-        ["TaxID"] = TaxID!
+        ["TaxID"] = TaxID!,
+        ["OccurredUtc"] = OccurredUtc,
+        ["SchemaVersion"] = SchemaVersion
     };
 
     /// <summary>
@@ -196,6 +198,8 @@ public abstract class VendorNotification
             IsArchived = payload.GetSafeBooleanValueNullable("IsArchived", false) ?? false,
             LegalName = payload.GetSafeStringValue("LegalName"),
             PaymentTerms = payload.GetSafeStringValue("PaymentTerms"),
-            TaxID = payload.GetSafeStringValue("TaxID")
+            TaxID = payload.GetSafeStringValue("TaxID"),
+            OccurredUtc = payload.GetSafeDateTimeValue("OccurredUtc", false) ?? default,
+            SchemaVersion = payload.GetSafeIntValueNullable("SchemaVersion", false) ?? CurrentSchemaVersion
         };
 }

@@ -47,8 +47,6 @@ public class VendorNotificationTests
         var notification = FromVendor();
         var back = VendorNotification.FromDictionary<VendorUpdatedNotification>(notification.ToDictionary());
 
-        // The wire format does not carry OccurredUtc, so it reads back as default; every other field travels.
-        back.OccurredUtc = notification.OccurredUtc;
         Assert.Equivalent(notification, back, strict: true);
     }
 

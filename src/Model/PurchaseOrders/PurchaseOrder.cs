@@ -84,7 +84,7 @@ public sealed class PurchaseOrder : PersistableEntity
     /// FromDictionary assigns Status with no fallback, so this "Draft" default applies only to
     /// instances built in code.
     /// </summary>
-    public string Status { get; set; } = "Draft";
+    public string Status { get; set; } = PurchaseOrderStatus.Draft;
 
     /// <summary>
     /// Total value = SUM(<c>QuantityOrdered * UnitCost</c>) across non-archived lines, materialized on
@@ -127,11 +127,11 @@ public sealed class PurchaseOrder : PersistableEntity
         dict["VendorReference"] = VendorReference!;
         // Nullable Guids are written as a string or null, matching the string form of _id, and
         // FromDictionary reads them back with GetSafeGuidValue.
-        dict["VendorID"] = VendorID.HasValue ? VendorID.Value.ToString() : (string?)null!;
+        dict["VendorID"] = VendorID.HasValue ? VendorID.Value.ToString() : null!;
         dict["VendorFriendlyID"] = VendorFriendlyID!;
-        dict["CustomerID"] = CustomerID.HasValue ? CustomerID.Value.ToString() : (string?)null!;
+        dict["CustomerID"] = CustomerID.HasValue ? CustomerID.Value.ToString() : null!;
         dict["CustomerFriendlyID"] = CustomerFriendlyID!;
-        dict["QuoteID"] = QuoteID.HasValue ? QuoteID.Value.ToString() : (string?)null!;
+        dict["QuoteID"] = QuoteID.HasValue ? QuoteID.Value.ToString() : null!;
         dict["QuoteFriendlyID"] = QuoteFriendlyID!;
         dict["ExpectedDate"] = ExpectedDate!;
         dict["Notes"] = Notes!;
